@@ -36,7 +36,7 @@ public class AdsButton : MonoBehaviour
         {
             adControl = 1;
             PlayerPrefs.SetInt("adControl", adControl);
-            adImage.sprite = On;
+            adImage.sprite = Off;
         }
         else if (adControl == 1)
         {
